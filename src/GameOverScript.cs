@@ -89,11 +89,10 @@ public class GameOverScript : MonoBehaviour {
 
 			}
 
-		}
-
 			mAudioSource2 = gameObject.AddComponent<AudioSource>();
 			mAudioSource2.clip = levelCompleteClip;
 			mAudioSource2.Play();
+		}
 
 		// The rating dialog slides in to y = 0 until the player has chosen to rate.
 		if(PlayerPrefs.GetInt("RateUs")==0){
@@ -103,12 +102,12 @@ public class GameOverScript : MonoBehaviour {
 		}
 	
 			// Finishing countryside level 25 unlocks the city setting on the selection screen.
-			if (PlayerPrefs.GetInt("Level")==25){
+			if (PlayerPrefs.GetString("GameOver")=="LevelComplete" && PlayerPrefs.GetInt("Level")==25){
 				PlayerPrefs.SetInt("CityEnv",1);
 			}
 
-			// Level 26 has no follow-up, so the next button is hidden.
-			if (PlayerPrefs.GetInt("Level")==26){
+			// Completed level 26 has no follow-up, so the next button is hidden.
+			if (PlayerPrefs.GetString("GameOver")=="LevelComplete" && PlayerPrefs.GetInt("Level")==26){
 				levelComplete.SetActive(true);
 				nextButton.SetActive(false);
 			}

@@ -89,11 +89,13 @@ public class ScreenTests {
 	}
 
 	[Theory]
-	[InlineData("Crash", true, false)]
-	[InlineData("TimeUp", false, true)]
-	[InlineData("Quit", false, false)]
-	public void GameOverShowsItsPanel(string gameOver, bool crash, bool timeUp) {
-		var screen = Result("GameOver=" + gameOver);
+	[InlineData("Crash", true, false, 25)]
+	[InlineData("TimeUp", false, true, 26)]
+	[InlineData("Quit", false, false, 25)]
+	public void GameOverShowsItsPanel(string gameOver, bool crash, bool timeUp, int level) {
+		var screen = Result("GameOver=" + gameOver, "Level=" + level);
+		Assert.Equal(0, PlayerPrefs.GetInt("CityEnv"));
+		Assert.DoesNotContain("Play levelCompleteClip", output.ToString());
 		Assert.Equal(crash, screen.crash.activeSelf);
 		Assert.Equal(timeUp, screen.timeUp.activeSelf);
 		Assert.False(screen.levelComplete.activeSelf);
