@@ -23,8 +23,8 @@ public class GameOverScript : MonoBehaviour {
 
 	public AudioClip levelCompleteClip;
 	public AudioClip gameOverClip;
-	private AudioSource mAudioSource1;
-	private AudioSource mAudioSource2;
+	private AudioSource mGameOverAudioSource;
+	private AudioSource mLevelCompleteAudioSource;
 	public int totalEarning;
 	
 	
@@ -46,17 +46,17 @@ public class GameOverScript : MonoBehaviour {
 			if(PlayerPrefs.GetString("GameOver")=="TimeUp"){
 						
 			 print("i m in time over");			
-				mAudioSource1 = gameObject.AddComponent<AudioSource>();
-				mAudioSource1.clip = gameOverClip;
-				mAudioSource1.Play();
+				mGameOverAudioSource = gameObject.AddComponent<AudioSource>();
+				mGameOverAudioSource.clip = gameOverClip;
+				mGameOverAudioSource.Play();
 				timeUp.SetActive(true);
 				
 		}
 		if(PlayerPrefs.GetString("GameOver")=="Crash"){
 			
-			mAudioSource1 = gameObject.AddComponent<AudioSource>();
-			mAudioSource1.clip = gameOverClip;
-			mAudioSource1.Play();
+			mGameOverAudioSource = gameObject.AddComponent<AudioSource>();
+			mGameOverAudioSource.clip = gameOverClip;
+			mGameOverAudioSource.Play();
 				crash.SetActive(true);
 		}
 		if(PlayerPrefs.GetString("GameOver")=="LevelComplete"){
@@ -89,9 +89,9 @@ public class GameOverScript : MonoBehaviour {
 
 			}
 
-			mAudioSource2 = gameObject.AddComponent<AudioSource>();
-			mAudioSource2.clip = levelCompleteClip;
-			mAudioSource2.Play();
+			mLevelCompleteAudioSource = gameObject.AddComponent<AudioSource>();
+			mLevelCompleteAudioSource.clip = levelCompleteClip;
+			mLevelCompleteAudioSource.Play();
 		}
 
 		// The rating dialog slides in to y = 0 until the player has chosen to rate.
